@@ -29,15 +29,11 @@ namespace Microsoft.Practices.EnterpriseLibrary.Logging.Configuration
 
 namespace Microsoft.Practices.EnterpriseLibrary.Common.Configuration
 {
-    [AttributeUsage(AttributeTargets.Class)]
     public class ConfigurationElementTypeAttribute : Attribute
     {
         public ConfigurationElementTypeAttribute(Type configurationType)
         {
-            ConfigurationType = configurationType;
         }
-
-        public Type ConfigurationType { get; }
     }
 
     /// <summary>Builds the LogWriter from the application's loggingConfiguration section.</summary>
