@@ -20,7 +20,7 @@ namespace Microsoft.Practices.EnterpriseLibrary.Logging
         /// </summary>
         public void Write(LogEntry entry)
         {
-            var categories = entry.Categories == null || entry.Categories.Count == 0
+            var categories = entry.Categories.Count == 0
                 ? new[] { defaultCategory } : entry.Categories;
             var written = new HashSet<TraceListener>();
             foreach (string category in categories)

@@ -107,5 +107,13 @@ namespace NormeFen.Tests
 
             Assert.Equal("No category", (string)xml.Element(Log + "Message"));
         }
+
+        [Fact]
+        public void WriteLogEntry_WithAnObjectMessage_WritesItsText()
+        {
+            var xml = Xml(() => Logger.Write(new LogEntry(new InvalidOperationException("Queue stalled"))));
+
+            Assert.Equal("System.InvalidOperationException: Queue stalled", (string)xml.Element(Log + "Message"));
+        }
     }
 }

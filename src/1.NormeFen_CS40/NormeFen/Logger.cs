@@ -12,7 +12,7 @@ namespace NormeFen
         public static void Write(LogEntry logEntry)
         { 
             Microsoft.Practices.EnterpriseLibrary.Logging.LogEntry evt = new Microsoft.Practices.EnterpriseLibrary.Logging.LogEntry();
-            evt.Message = (string)logEntry.Message;
+            evt.Message = logEntry.Message?.ToString();
             if (logEntry.Categories != null)
             {
                 foreach (string category in logEntry.Categories)
@@ -21,7 +21,7 @@ namespace NormeFen
                 }
             }
             evt.Priority = logEntry.Priority;
-            evt.Categories = logEntry.Categories;
+            evt.Categories = logEntry.Categories ?? evt.Categories;
             evt.EventId = logEntry.EventId;
             evt.Title = logEntry.title;
             evt.Severity = (System.Diagnostics.TraceEventType)logEntry.Severity;
