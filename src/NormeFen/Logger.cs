@@ -21,7 +21,6 @@ namespace NormeFen
                 }
             }
             evt.Priority = logEntry.Priority;
-            evt.Categories = logEntry.Categories ?? evt.Categories;
             evt.EventId = logEntry.EventId;
             evt.Title = logEntry.title;
             evt.Severity = (System.Diagnostics.TraceEventType)logEntry.Severity;
